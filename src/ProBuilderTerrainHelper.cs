@@ -68,7 +68,7 @@ public static class ProBuilderTerrainHelper
                         for (var j = 0; j < bevelDisablerRects.Length; j++)
                         {
                             var angle = bevelDisablers[j].eulerAngles.y * Mathf.Deg2Rad;
-                            // A zero yaw uses the plain Rect test, which skips the sin and cos
+                            // A zero yaw tests the rect directly, which skips the sin and cos
                             // work for unrotated zones.
                             if (angle != 0)
                             {
@@ -80,7 +80,8 @@ public static class ProBuilderTerrainHelper
                             }
                             else
                             {
-                                if (bevelDisablerRects[j].Contains(point))
+                                var rect = bevelDisablerRects[j];
+                                if (point.x >= rect.xMin && point.x <= rect.xMax && point.y >= rect.yMin && point.y <= rect.yMax)
                                 {
                                     isAllowedBevel = false;
                                     break;
@@ -112,13 +113,21 @@ public static class ProBuilderTerrainHelper
             if (edgesToBevelAlternative.Count > 0)
             {
                 // Edges inside a zone still get a 0.01 bevel rather than none, so every vertical
-                // edge is bevelled in the same way.
+                // edge is bevelled in the same way. The first bevel renumbers vertices: refind by ends.
+                var ends = edgesToBevelAlternative.ConvertAll(edge => (vertices[edge.a].position, vertices[edge.b].position));
+                vertices = mesh.GetVertices();
+                edgesToBevelAlternative.Clear();
+                foreach (var face in mesh.faces)
+                    foreach (var edge in face.edges)
+                        if (ends.Contains((vertices[edge.a].position, vertices[edge.b].position)))
+                            edgesToBevelAlternative.Add(edge);
                 UnityEngine.ProBuilder.MeshOperations.Bevel.BevelEdges(mesh, edgesToBevelAlternative, 0.01f);
             }
         }
 
         // The bevels change the geometry, so every mesh channel is rebuilt before the copy is
         // returned.
+        mesh.ToMesh();
         mesh.Refresh(RefreshMask.All);
         
 

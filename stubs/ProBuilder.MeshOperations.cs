@@ -1,4 +1,4 @@
-// Plain stand-in for ProBuilder's Bevel: it cuts nothing, but keeps each edge and amount in bevelledEdges.
+// Plain stand-in for ProBuilder's Bevel: cuts nothing, keeps each edge and amount.
 using System.Collections.Generic;
 
 namespace UnityEngine.ProBuilder.MeshOperations;

@@ -1,5 +1,4 @@
-// Plain stand-in for ProBuilder: only the members that the helper, its example and tests call.
-// Refresh has no renderer to feed.
+// Plain stand-in for ProBuilder: called members only. ToMesh and Refresh feed no renderer.
 using System;
 using System.Collections.Generic;
 using Numerics = System.Numerics.Vector3;
@@ -17,7 +16,7 @@ public class Face
     internal readonly int[] indexes;
     public Face(int[] triangles) { indexes = triangles; }
 
-    // The perimeter: the triangle sides that no other triangle of the face shares (the other way round).
+    // The perimeter: triangle sides that no other triangle of the face shares.
     public List<Edge> edges
     {
         get
@@ -37,9 +36,10 @@ public class ProBuilderMesh : Component
     public List<(Edge edge, float amount)> bevelledEdges = new();
 
     public static ProBuilderMesh Create(IEnumerable<Vector3> positions, IEnumerable<Face> faces) =>
-        new GameObject().AddComponent(new ProBuilderMesh { positions = new List<Vector3>(positions).ToArray(), faces = new List<Face>(faces) });
+        new GameObject().AddComponent(new ProBuilderMesh { positions = [.. positions], faces = [.. faces] });
 
     public Vertex[] GetVertices() => Array.ConvertAll(positions, position => new Vertex { position = position });
+    public void ToMesh() { }
     public void Refresh(RefreshMask mask) { }
     internal override Component Clone() => new ProBuilderMesh { positions = positions, faces = faces, bevelledEdges = new(bevelledEdges) };
 }

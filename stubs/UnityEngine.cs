@@ -1,5 +1,5 @@
-// Plain stand-in for the Unity engine: only the members that the helper, its example and tests call.
-// Turns are about Y alone. Position, turn and scale are world values: a parent is carried, not applied.
+// Plain stand-in for the Unity engine: called members only. Position, turn and scale are
+// world values: a parent is kept, not applied.
 using System;
 using System.Collections.Generic;
 
@@ -28,7 +28,6 @@ public struct Rect
     public float xMax => center.x + size.x / 2;
     public float yMin => center.y - size.y / 2;
     public float yMax => center.y + size.y / 2;
-    public bool Contains(Vector2 p) => p.x >= xMin && p.x <= xMax && p.y >= yMin && p.y <= yMax;
 }
 
 public static class Mathf
@@ -49,13 +48,13 @@ public class Object
     }
 }
 
-public abstract class Component : Object
+public abstract class Component
 {
     public GameObject gameObject;
     internal abstract Component Clone();
 }
 
-public class GameObject : Object
+public class GameObject
 {
     public readonly Transform transform = new();
     internal readonly List<Component> components = new();

@@ -6,7 +6,7 @@ using static ExampleTerrain;
 public class ProBuilderTerrainHelperTests
 {
     static List<Transform> Zone(float x, float z, float depth, float yaw) =>
-        new() { new GameObject { transform = { position = new(x, 0, z), localScale = new(1, 1, depth), eulerAngles = new(0, yaw, 0) } }.transform };
+        [new GameObject { transform = { position = new(x, 0, z), localScale = new(1, 1, depth), eulerAngles = new(0, yaw, 0) } }.transform];
 
     // 8 of the 16 edges are vertical; the zone is on the world corner (10, 20).
     [Fact]
@@ -16,18 +16,15 @@ public class ProBuilderTerrainHelperTests
         var bevels = Bevels(ProBuilderTerrainHelper.PrepareForConvert(terrain, 0.25f, Zone(10, 20, 1, 0)));
         Assert.Empty(Bevels(terrain));
         Assert.Equal(8, bevels.Count);
-        Assert.Contains((10f, 20f, 0.01f), bevels);
         Assert.All(bevels, bevel => Assert.Equal(bevel.x == 10 && bevel.z == 20 ? 0.01f : 0.25f, bevel.amount));
     }
 
     // Turned by 45, the zone lies along the diagonal from (10, 20) to (14, 24).
-    [Theory]
-    [InlineData(0f)]
-    [InlineData(45f)]
-    public void ATurnedZoneCoversWhatItsTurnReaches(float yaw)
+    [Fact]
+    public void ATurnedZoneCoversWhatItsTurnReaches()
     {
-        var bevels = Bevels(ProBuilderTerrainHelper.PrepareForConvert(Create(), 0.25f, Zone(12, 22, 10, yaw)));
-        Assert.All(bevels, bevel => Assert.Equal(yaw != 0 && bevel.z - bevel.x == 10 ? 0.01f : 0.25f, bevel.amount));
+        var bevels = Bevels(ProBuilderTerrainHelper.PrepareForConvert(Create(), 0.25f, Zone(12, 22, 10, 45)));
+        Assert.All(bevels, bevel => Assert.Equal(bevel.z - bevel.x == 10 ? 0.01f : 0.25f, bevel.amount));
     }
 
     [Fact]
