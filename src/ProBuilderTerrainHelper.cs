@@ -41,13 +41,11 @@ public static class ProBuilderTerrainHelper
         var edgesToBevel = new List<Edge>();
         var edgesToBevelAlternative = new List<Edge>();
         var vertices = mesh.GetVertices();
-        var facesArray = new Face[1];
         var faces = mesh.faces;
         for (var i = 0; i < faces.Count; i++)
         {
             var face = faces[i];
             Math.Normal(mesh, face);
-            facesArray[0] = face;
             var edges = face.edges;
             foreach (var edge in edges)
             {
