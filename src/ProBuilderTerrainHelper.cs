@@ -46,8 +46,7 @@ public static class ProBuilderTerrainHelper
         {
             var face = faces[i];
             Math.Normal(mesh, face);
-            var edges = face.edges;
-            foreach (var edge in edges)
+            foreach (var edge in face.edges)
             {
                 var a = vertices[edge.a].position;
                 var b = vertices[edge.b].position;
