@@ -104,7 +104,7 @@ public static class ProBuilderTerrainHelper
         {
             if (edgesToBevel.Count > 0)
             {
-                UnityEngine.ProBuilder.MeshOperations.Bevel.BevelEdges(mesh, edgesToBevel, bevelSize);
+                Bevel.BevelEdges(mesh, edgesToBevel, bevelSize);
 
             }
             if (edgesToBevelAlternative.Count > 0)
@@ -118,7 +118,7 @@ public static class ProBuilderTerrainHelper
                     foreach (var edge in face.edges)
                         if (ends.Contains((vertices[edge.a].position, vertices[edge.b].position)))
                             edgesToBevelAlternative.Add(edge);
-                UnityEngine.ProBuilder.MeshOperations.Bevel.BevelEdges(mesh, edgesToBevelAlternative, 0.01f);
+                Bevel.BevelEdges(mesh, edgesToBevelAlternative, 0.01f);
             }
         }
 
