@@ -17,7 +17,12 @@ public static class ProBuilderTerrainHelper
         var unrotatedPoint = point - rect.center;
         unrotatedPoint = new Vector2(unrotatedPoint.x * cos - unrotatedPoint.y * sin, unrotatedPoint.x * sin + unrotatedPoint.y * cos);
         unrotatedPoint += rect.center;
-        return unrotatedPoint.x >= rect.xMin && unrotatedPoint.x <= rect.xMax && unrotatedPoint.y >= rect.yMin && unrotatedPoint.y <= rect.yMax;
+        return RectContainsInclusive(rect, unrotatedPoint);
+    }
+
+    static bool RectContainsInclusive(Rect rect, Vector2 point)
+    {
+        return point.x >= rect.xMin && point.x <= rect.xMax && point.y >= rect.yMin && point.y <= rect.yMax;
     }
 
     public static GameObject PrepareForConvert(GameObject terrainObject, float bevelSize, List<Transform> bevelDisablers)
@@ -77,8 +82,7 @@ public static class ProBuilderTerrainHelper
                             }
                             else
                             {
-                                var rect = bevelDisablerRects[j];
-                                if (point.x >= rect.xMin && point.x <= rect.xMax && point.y >= rect.yMin && point.y <= rect.yMax)
+                                if (RectContainsInclusive(bevelDisablerRects[j], point))
                                 {
                                     isAllowedBevel = false;
                                     break;
