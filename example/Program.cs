@@ -30,9 +30,10 @@ public static class ExampleTerrain
     public static List<(float x, float z, float amount)> Bevels(GameObject terrain)
     {
         var mesh = terrain.GetComponent<ProBuilderMesh>();
+        var vertices = mesh.GetVertices();
         return mesh.bevelledEdges.ConvertAll(bevel =>
         {
-            var point = terrain.transform.TransformPoint(mesh.GetVertices()[bevel.edge.a].position);
+            var point = terrain.transform.TransformPoint(vertices[bevel.edge.a].position);
             return (point.x, point.z, bevel.amount);
         });
     }
